@@ -13,7 +13,7 @@ public class Audio_Race : MonoBehaviour
 	
 	public void Start()
 	{
-		
+		StartCoroutine(Gestion_Son());
 	}
 	
 	public System.Collections.IEnumerator Gestion_Son()

@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 
 [System.Serializable]
-public class Avatar : MonoBehaviour
+public class Transition_Masque : MonoBehaviour
 {
 	private int pu_etat_transition;
 	
