@@ -65,12 +65,6 @@ namespace UnityEngine
 				Prefab(v_enfant.gameObject);
 		}
 
-		public static void Run(float seconds)
-		{
-			for (int i = 0; i < Math.Round(seconds / FrameTime) && !Application.quitRequested; i++)
-				Frame();
-		}
-
 		public static void Frame()
 		{
 			Demarrer();
