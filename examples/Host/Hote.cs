@@ -55,6 +55,7 @@ public static class Hote
 				if (Montre(s_survol))
 					s_survol.SendMessage("OnMouseDown");
 				Image();
+				Image();
 				break;
 			case "key":
 				Input.PressKey(Enum.Parse<KeyCode>(v_mots[1]));
