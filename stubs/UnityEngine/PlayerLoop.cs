@@ -21,9 +21,9 @@ namespace UnityEngine
 		static List<MonoBehaviour> s_a_eveiller;
 		static double s_cumul_fixe, s_temps_jeu;
 
-		// Script errors counted since the last Reset, and the frames run.
+		// Script errors counted since the last Reset.
 		public static int errors { get; private set; }
-		public static long frames { get; private set; }
+		static long s_images;
 		public static IEnumerable<GameObject> Objects { get { return p_objets.Where(o => !o.p_detruit); } }
 
 		public static void Register(int level, Action builder) { s_niveaux[level] = builder; }
@@ -36,7 +36,7 @@ namespace UnityEngine
 			s_coroutines = new List<Coroutine>();
 			s_cumul_fixe = s_temps_jeu = 0;
 			errors = 0;
-			frames = 0;
+			s_images = 0;
 			Time.timeScale = 1;
 			Application.p_niveau_demande = -1;
 			Application.quitRequested = false;
@@ -85,7 +85,7 @@ namespace UnityEngine
 			{
 				if (!v_coroutine.p_finie && !Vivant(v_coroutine.p_proprietaire))
 					v_coroutine.p_finie = true;
-				if (!v_coroutine.p_finie && v_coroutine.p_image < frames && v_coroutine.p_attendue == null && s_temps_jeu >= v_coroutine.p_reveil - 1e-6)
+				if (!v_coroutine.p_finie && v_coroutine.p_image < s_images && v_coroutine.p_attendue == null && s_temps_jeu >= v_coroutine.p_reveil - 1e-6)
 					Avancer(v_coroutine);
 			}
 			s_coroutines.RemoveAll(c => c.p_finie);
@@ -93,7 +93,7 @@ namespace UnityEngine
 				Detruire(v_objet);
 			p_a_detruire.Clear();
 			Input.Fin_Image();
-			frames++;
+			s_images++;
 			if (Application.p_niveau_demande >= 0)
 			{
 				int v_niveau = Application.p_niveau_demande;
@@ -105,7 +105,7 @@ namespace UnityEngine
 		internal static void Afficher(GameObject go, string change)
 		{
 			if (go != null && go.p_en_scene && s_a_eveiller == null)
-				Console.Out.WriteLine((frames * FrameTime).ToString("0.00", CultureInfo.InvariantCulture) + " " + go.name + ": " + change);
+				Console.Out.WriteLine((s_images * FrameTime).ToString("0.00", CultureInfo.InvariantCulture) + " " + go.name + ": " + change);
 		}
 
 		internal static object Appeler(MonoBehaviour script, string method, object argument = null)
@@ -192,7 +192,7 @@ namespace UnityEngine
 				if (v_attente is Coroutine v_autre && v_autre.p_finie)
 					continue;
 				coroutine.p_attendue = v_attente as Coroutine;
-				coroutine.p_image = frames;
+				coroutine.p_image = s_images;
 				coroutine.p_reveil = v_attente is WaitForSeconds v_delai ? s_temps_jeu + v_delai.p_secondes : 0;
 				return;
 			}
