@@ -206,6 +206,7 @@ public class Partie {
 				
 				c_strate=UnityEngine.Random.Range(3,6);
 				List<int> v_tab_race_possible=new List<int>{0,1,2,3,4,5,6,7};
+				v_tab_race_possible.Remove(c_next_race);
 				int v_indice_tab;
 				int v_race_tmp;
 				Oeuf v_oeuf_tmp=null;
@@ -631,7 +632,8 @@ public class Partie {
 				v_ensemble_race_absente.Add(x);
 		}
 		
-		c_next_race=v_ensemble_race_absente[UnityEngine.Random.Range(0,v_ensemble_race_absente.Count)];
+		if(v_ensemble_race_absente.Count>0)
+			c_next_race=v_ensemble_race_absente[UnityEngine.Random.Range(0,v_ensemble_race_absente.Count)];
 		//Material du masque
 		c_masque_strate.renderer.material.SetTexture("_MainTex",c_tab_texture_strate[c_next_race*4]);
 		

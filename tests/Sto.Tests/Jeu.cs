@@ -22,6 +22,7 @@ public class Jeu : Test_Sto
 		Assert.Equal("mode_bbg_0", Texture_De("GUITexture_Mode"));
 
 		Demarrer(3, 1);
+		UnityEngine.Random.seed = 4;	// a draw where the next species also comes up among the first ones
 		Jouer("wait 0.1");
 		int v_strate = Partie.Get_Strate();
 		Assert.InRange(v_strate, 3, 5);
@@ -29,6 +30,7 @@ public class Jeu : Test_Sto
 		Assert.Equal(2 * v_strate, Partie.Get_Tab_Etre().Count);
 		Assert.Equal(3 * v_strate, Partie.Get_Tab_Oeuf().Count);
 		Assert.Equal("" + (v_strate - 1), Objet("GUIText_Multiplicateur").guiText.text);
+		Assert.Equal(0, Partie.Get_Tab_Race()[Partie.Get_Next_Race()]);
 
 		Demarrer(3, 2);
 		Jouer("wait 0.1");

@@ -155,6 +155,9 @@ public class Regles : Test_Sto
 			Assert.Equal(5, Partie.Get_Next_Race());
 		}
 		Assert.Equal("strate_bbg_20", Ecran("Masque_Strate: texture").Last().Split(' ').Last());
+		v_races[5] = 1;
+		Partie.Determine_Next_Race();
+		Assert.Equal(5, Partie.Get_Next_Race());
 	}
 
 	[Fact]
