@@ -958,12 +958,12 @@ public class T_Main_Script:MonoBehaviour
 		pr_is_zoom_allowed = true;
 		
 		while(pr_is_zoom_allowed){
-			if(Input.GetAxis ("Mouse ScrollWheel") > 0 ) {
+			if(Input.GetAxis ("Mouse ScrollWheel") > 0 && Camera.main.orthographicSize > 5.500f) {
 				Camera.main.orthographicSize = Camera.main.orthographicSize - 0.3f;
 				pu_avatar.transform.localScale = (pu_avatar.transform.localScale - new Vector3(0.02f,0.02f,0.02f));
 			}
 				
-			if(Input.GetAxis("Mouse ScrollWheel") < 0 ) {
+			if(Input.GetAxis("Mouse ScrollWheel") < 0 && Camera.main.orthographicSize < 12.375f) {
 				Camera.main.orthographicSize = Camera.main.orthographicSize + 0.3f;
 				pu_avatar.transform.localScale = (pu_avatar.transform.localScale + new Vector3(0.02f,0.02f,0.02f));
 			}

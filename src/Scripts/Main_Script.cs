@@ -607,12 +607,12 @@ public class Main_Script : MonoBehaviour
 				}
 	
 				//Gestion du zoom avec le scroll de la souris.
-				if (Input.GetAxis("Mouse ScrollWheel")>0)
+				if (Input.GetAxis("Mouse ScrollWheel")>0 && Camera.main.orthographicSize > s_partie.Get_Borne_Zoom_Inferieure())
 				{
 					Camera.main.orthographicSize=Camera.main.orthographicSize-0.3f;
 					pu_avatar.transform.localScale=pu_avatar.transform.localScale-new Vector3(pu_modif_scale_avatar,pu_modif_scale_avatar,pu_modif_scale_avatar);
 				}
-				if (Input.GetAxis("Mouse ScrollWheel")<0)
+				if (Input.GetAxis("Mouse ScrollWheel")<0 && Camera.main.orthographicSize < s_partie.Get_Borne_Zoom_Superieure())
 				{
 					Camera.main.orthographicSize=Camera.main.orthographicSize+0.3f;
 					pu_avatar.transform.localScale=pu_avatar.transform.localScale+new Vector3(pu_modif_scale_avatar,pu_modif_scale_avatar,pu_modif_scale_avatar);

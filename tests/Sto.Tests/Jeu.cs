@@ -280,8 +280,10 @@ public class Jeu : Test_Sto
 		Assert.Equal(1.1f, Partie.Get_Avatar().transform.localScale.x, 3);
 		Jouer("wait 1");
 		Assert.Equal(9, Camera.main.orthographicSize);
+		Assert.Equal(1.2f, Partie.Get_Avatar().transform.localScale.x, 3);
 		Jouer("axis Mouse ScrollWheel 1", "wait 1");
 		Assert.Equal(6, Camera.main.orthographicSize);
+		Assert.Equal(1, Partie.Get_Avatar().transform.localScale.x, 3);
 	}
 
 	[Fact]
