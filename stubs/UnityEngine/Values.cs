@@ -67,6 +67,7 @@ namespace UnityEngine
 	{
 		public static float deltaTime { get; internal set; } = 0.02f;
 		public static float timeScale { get; set; } = 1;
+		public static float unscaledDeltaTime { get { return PlayerLoop.FrameTime; } }
 	}
 
 	public enum KeyCode { Space, Escape, R, LeftArrow, RightArrow }

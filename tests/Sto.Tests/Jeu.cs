@@ -324,6 +324,9 @@ public class Jeu : Test_Sto
 		Jouer("wait 12");
 		Assert.Equal(new[] { "Audio_Race: plays loop_race_1", "Audio_Race: plays loop_race_1" }, Ecran("Audio_Race: plays"));
 		Assert.Equal(new[] { "Audio_Saturation: plays loop_saturation_1", "Audio_Saturation: plays loop_saturation_3" }, Ecran("Audio_Saturation: plays"));
+		Jouer("key RightArrow", "key RightArrow", "wait 8");
+		Assert.Equal(2, Ecran("Audio_Race: plays").Length);
+		Assert.Equal(2, Ecran("Audio_Saturation: plays").Length);
 	}
 
 	[Fact]

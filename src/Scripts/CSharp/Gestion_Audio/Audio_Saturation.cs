@@ -26,7 +26,7 @@ public class Audio_Saturation : MonoBehaviour
 			//Tant que le son est en train de jouer
 			while(pr_timer > 0)
 			{
-				pr_timer -= Time.deltaTime;
+				pr_timer -= Time.unscaledDeltaTime;
 				yield return null;
 			}
 		
