@@ -9,7 +9,7 @@ public class T_GUI_Barre_Vitesse : UnityEngine.MonoBehaviour
     public UnityEngine.Texture[] pu_texture_bouton_Off_wbg;
     public UnityEngine.GUITexture[] pu_tab_boutons_vitesse;
 
-    private int pr_vitesse_jeu;
+    private static int pr_vitesse_jeu;
 	
 	public T_GUI_Barre_Vitesse ()
 	{

@@ -24,6 +24,8 @@ public class Tutorial : Test_Sto
 		Assert.Equal("Change it.", Objet("GUIText_Tutorial_3").guiText.text);
 		Jouer("over GUITexture_Barre_Vitesse_1", "click", "exit");
 		Assert.Equal(0.25f, Time.timeScale);
+		Jouer("over GUITexture_Barre_Vitesse_3", "wait 0.02", "exit");
+		Assert.Equal("vitesse_off_bbg_2", Texture_De("GUITexture_Barre_Vitesse_3"));
 		Jouer("wait 40");
 		Assert.Equal(1, Application.loadedLevel);
 		Assert.Equal(1, Time.timeScale);
