@@ -818,7 +818,7 @@ public class T_Main_Script:MonoBehaviour
 	
 				v_stade_anim--;
 	
-				if(v_stade_anim%2 == 0) {
+				if(v_stade_anim%2 != 0) {
 					p_etre.Get_GO().renderer.material.SetTexture("_MainTex", pu_tab_texture_etre[p_etre.Get_Race()*7 + 6]);
 				} else {
 	

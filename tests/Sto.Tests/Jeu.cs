@@ -118,6 +118,8 @@ public class Jeu : Test_Sto
 		v_etre.Set_Timer_Perte_Vie(0);
 		Jouer("wait 0.04");
 		Assert.Single(Ecran("0: texture etre_blink_0"));
+		Jouer("wait 0.3");
+		Assert.Single(Ecran("0: texture etre_blink_1"));
 		v_etre.Set_Timer_Ponte(0);
 		Jouer("wait 0.04");
 		Assert.Single(Partie.Get_Tab_Oeuf());

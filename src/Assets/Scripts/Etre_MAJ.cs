@@ -128,7 +128,7 @@ public class Etre_MAJ : MonoBehaviour {
 			if(pr_etre.Get_PV_Actuels() == 1) {
 				v_stade_anim--;
 			
-				if(v_stade_anim%2 == 0)
+				if(v_stade_anim%2 != 0)
 					pr_etre.Get_GO().renderer.material.SetTexture("_MainTex",Main_Script.s_partie.Get_Tab_Texture_Etre()[(pr_etre.Get_Race()*7)+6]);
 				else {
 				
