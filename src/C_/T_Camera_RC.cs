@@ -16,8 +16,8 @@ public class T_Camera_RC : MonoBehaviour
 			Ray v_screen_ray = camera.ScreenPointToRay(new Vector3(Input.mousePosition.x, Input.mousePosition.y, (float)0));
 			RaycastHit v_hit = default(RaycastHit);
 			int v_terrain_layermask = 256;
-			Physics.Raycast(v_screen_ray, out v_hit, 20f, v_terrain_layermask);
-			pu_cursor.transform.position = v_hit.point;
+			if (Physics.Raycast(v_screen_ray, out v_hit, 20f, v_terrain_layermask))
+				pu_cursor.transform.position = v_hit.point;
 		}
 	}
 

@@ -9,9 +9,8 @@ public class Camera_RC : MonoBehaviour {
 		RaycastHit v_hit = new RaycastHit();
 		int v_mask = 1<<8;
 		
-		Physics.Raycast(v_rc, out v_hit, 20, v_mask);
-		
-		pu_cursor.transform.position = v_hit.point;
+		if(Physics.Raycast(v_rc, out v_hit, 20, v_mask))
+			pu_cursor.transform.position = v_hit.point;
 	}
 
 }
