@@ -443,7 +443,7 @@ public class GUI_Boutons : MonoBehaviour
 	
 	public virtual void Change_Page_Credits()
 	{
-		if (Main_Manager.s_mm_choix_couleur_tmp == 0)
+		if (Main_Manager.s_mm_choix_couleur == 0)
 		{
 			if (Gestion_Main_Menu.s_page_credit == 0)
 			{
