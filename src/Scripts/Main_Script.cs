@@ -499,7 +499,7 @@ public class Main_Script : MonoBehaviour
 
 			s_partie.Get_Masque_Strate().renderer.material.SetTexture("_MainTex",s_partie.Get_Tab_Texture_Strate()[s_partie.Get_Next_Race()*4+2]);
 		}
-		else if (saturation_pourcentage > 0.75f)	// Plus des trois quart
+		else if (saturation_pourcentage >= 0.75f)	// Trois quart et plus
 		{
 			pu_tab_audio_saturation[0].audio.volume=0.0f;
 			pu_tab_audio_saturation[1].audio.volume=0.0f;
