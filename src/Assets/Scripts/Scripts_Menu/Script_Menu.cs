@@ -16,7 +16,7 @@ public class Script_Menu : MonoBehaviour
 		pr_bouton_up = true;
 	}
 
-	public virtual void FixedUpdate()
+	public virtual void Update()
 	{
 		if (Input.GetAxis("Up_Down_Cross") == 1 && pr_bouton_up && Save_Data.s_nbr_cellule_initiales < 9)
 		{
