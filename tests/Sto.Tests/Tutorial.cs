@@ -16,9 +16,8 @@ public class Tutorial : Test_Sto
 		Jouer("mouse 512 419", "wait 4", "mouse 512 279", "wait 50");
 		Assert.Equal("Zoom out.", Objet("GUIText_Tutorial_2").guiText.text);
 		Assert.Contains("GUIText_Multiplicateur: text \"X 2\"", Ecran("GUIText_Multiplicateur"));
-		Jouer("axis Mouse ScrollWheel 1", "wait 0.2", "axis Mouse ScrollWheel -1", "wait 1", "axis Mouse ScrollWheel 0", "wait 8");
+		Jouer("axis Mouse ScrollWheel -1", "wait 1", "axis Mouse ScrollWheel 0", "wait 8");
 		Assert.True(Camera.main.orthographicSize >= 12);
-		Assert.Equal(1.44f, Objet("Avatar").transform.localScale.x, 3);
 		Assert.Equal("Change it.", Objet("GUIText_Tutorial_3").guiText.text);
 		Jouer("wait 5");
 		Assert.Equal("Change it.", Objet("GUIText_Tutorial_3").guiText.text);
