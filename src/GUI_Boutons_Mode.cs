@@ -9,7 +9,7 @@ public class GUI_Boutons_Mode : MonoBehaviour
 
 	public virtual void OnMouseOver()
 	{
-		string v_nom = ((Component)this).gameObject.name;
+		string v_nom = gameObject.name;
 		switch (v_nom)
 		{
 		case "Button_Mode_1":
@@ -48,7 +48,7 @@ public class GUI_Boutons_Mode : MonoBehaviour
 
 	public virtual void OnMouseDown()
 	{
-		string v_nom = ((Component)this).gameObject.name;
+		string v_nom = gameObject.name;
 		switch (v_nom)
 		{
 		case "Button_Mode_1":

@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using System.Collections;
 using UnityScript.Lang;
-using UnityObject = UnityEngine.Object;
 
 [System.Serializable]
 public class Initialisation : MonoBehaviour
@@ -30,64 +29,64 @@ public class Initialisation : MonoBehaviour
 	public virtual void Start()
 	{
 		Debug.Log("Choix couleur : " + Main_Manager.s_mm_choix_couleur);
-		IEnumerator enumerator = UnityRuntimeServices.GetEnumerator((object)g_gui_sous_menu_play.transform);
+		IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(g_gui_sous_menu_play.transform);
 		while (enumerator.MoveNext())
 		{
 			Transform child = (Transform)enumerator.Current;
-			if ((UnityObject)child.guiTexture != (UnityObject)null)
+			if (child.guiTexture != null)
 			{
 				child.guiTexture.enabled = false;
-				UnityRuntimeServices.Update(enumerator, (object)child);
+				UnityRuntimeServices.Update(enumerator, child);
 			}
-			else if ((UnityObject)child.guiText != (UnityObject)null)
+			else if (child.guiText != null)
 			{
 				child.guiText.enabled = false;
-				UnityRuntimeServices.Update(enumerator, (object)child);
+				UnityRuntimeServices.Update(enumerator, child);
 			}
 		}
-		IEnumerator enumerator2 = UnityRuntimeServices.GetEnumerator((object)g_gui_sous_menu_leaderboard.transform);
+		IEnumerator enumerator2 = UnityRuntimeServices.GetEnumerator(g_gui_sous_menu_leaderboard.transform);
 		while (enumerator2.MoveNext())
 		{
 			Transform child2 = (Transform)enumerator2.Current;
-			if ((UnityObject)child2.guiTexture != (UnityObject)null)
+			if (child2.guiTexture != null)
 			{
 				child2.guiTexture.enabled = false;
-				UnityRuntimeServices.Update(enumerator2, (object)child2);
+				UnityRuntimeServices.Update(enumerator2, child2);
 			}
-			else if ((UnityObject)child2.guiText != (UnityObject)null)
+			else if (child2.guiText != null)
 			{
 				child2.guiText.enabled = false;
-				UnityRuntimeServices.Update(enumerator2, (object)child2);
+				UnityRuntimeServices.Update(enumerator2, child2);
 			}
 		}
-		IEnumerator enumerator3 = UnityRuntimeServices.GetEnumerator((object)g_gui_sous_menu_options.transform);
+		IEnumerator enumerator3 = UnityRuntimeServices.GetEnumerator(g_gui_sous_menu_options.transform);
 		while (enumerator3.MoveNext())
 		{
 			Transform child3 = (Transform)enumerator3.Current;
-			if ((UnityObject)child3.guiTexture != (UnityObject)null)
+			if (child3.guiTexture != null)
 			{
 				child3.guiTexture.enabled = false;
-				UnityRuntimeServices.Update(enumerator3, (object)child3);
+				UnityRuntimeServices.Update(enumerator3, child3);
 			}
-			else if ((UnityObject)child3.guiText != (UnityObject)null)
+			else if (child3.guiText != null)
 			{
 				child3.guiText.enabled = false;
-				UnityRuntimeServices.Update(enumerator3, (object)child3);
+				UnityRuntimeServices.Update(enumerator3, child3);
 			}
 		}
-		IEnumerator enumerator4 = UnityRuntimeServices.GetEnumerator((object)g_gui_sous_menu_credits.transform);
+		IEnumerator enumerator4 = UnityRuntimeServices.GetEnumerator(g_gui_sous_menu_credits.transform);
 		while (enumerator4.MoveNext())
 		{
 			Transform child4 = (Transform)enumerator4.Current;
 			child4.guiTexture.enabled = false;
-			UnityRuntimeServices.Update(enumerator4, (object)child4);
+			UnityRuntimeServices.Update(enumerator4, child4);
 		}
-		IEnumerator enumerator5 = UnityRuntimeServices.GetEnumerator((object)g_gui_main_menu.transform);
+		IEnumerator enumerator5 = UnityRuntimeServices.GetEnumerator(g_gui_main_menu.transform);
 		while (enumerator5.MoveNext())
 		{
 			Transform child5 = (Transform)enumerator5.Current;
 			child5.guiTexture.enabled = true;
-			UnityRuntimeServices.Update(enumerator5, (object)child5);
+			UnityRuntimeServices.Update(enumerator5, child5);
 		}
 		if (Main_Manager.s_mm_choix_couleur == 0)
 		{

@@ -25,7 +25,7 @@ public class Main_Manager : MonoBehaviour
 
 	public virtual void Awake()
 	{
-		UnityObject.DontDestroyOnLoad(((Component)((Component)this).transform).gameObject);
+		UnityObject.DontDestroyOnLoad(transform.gameObject);
 		s_manager_principal_main_loop = true;
 		s_mm_choix_mode = 0;
 		s_mm_choix_couleur = 0;

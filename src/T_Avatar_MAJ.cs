@@ -30,13 +30,13 @@ public class T_Avatar_MAJ : MonoBehaviour
 		{
 			pu_halo.transform.localScale = new Vector3(0.5f, 0.5f, 0.5f);
 			pu_halo.renderer.material.SetTexture("_MainTex", ((T_Main_Script)pu_manager.GetComponent(typeof(T_Main_Script))).Get_Tab_Texture_Halo_Avatar()[0]);
-			pu_trigger.GetComponent<SphereCollider>().radius = (float)1;
+			pu_trigger.GetComponent<SphereCollider>().radius = 1;
 		}
 		else if (((T_Main_Script)pu_manager.GetComponent(typeof(T_Main_Script))).Get_Etat_Avatar() == 2)
 		{
-			pu_halo.transform.localScale = new Vector3((float)1, (float)1, (float)1);
+			pu_halo.transform.localScale = new Vector3(1, 1, 1);
 			pu_halo.renderer.material.SetTexture("_MainTex", ((T_Main_Script)pu_manager.GetComponent(typeof(T_Main_Script))).Get_Tab_Texture_Halo_Avatar()[1]);
-			pu_trigger.GetComponent<SphereCollider>().radius = (float)2;
+			pu_trigger.GetComponent<SphereCollider>().radius = 2;
 		}
 		pu_halo.active = true;
 		while (((T_Main_Script)pu_manager.GetComponent(typeof(T_Main_Script))).Get_Timer_Pulse() > 0)

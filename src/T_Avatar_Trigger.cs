@@ -9,11 +9,11 @@ public class T_Avatar_Trigger : MonoBehaviour
 
 	public virtual void OnTriggerStay(Collider other)
 	{
-		if (((Component)other).tag == "Oeuf")
+		if (other.tag == "Oeuf")
 		{
 			((T_Main_Script)pu_manager.GetComponent(typeof(T_Main_Script))).Calcul_Influence_Oeuf(UnityBuiltins.parseInt(other.name));
 		}
-		else if (((Component)other).tag == "Etre")
+		else if (other.tag == "Etre")
 		{
 			((T_Main_Script)pu_manager.GetComponent(typeof(T_Main_Script))).Calcul_Influence_Etre(UnityBuiltins.parseInt(other.name));
 		}

@@ -13,7 +13,7 @@ public class T_Camera_RC : MonoBehaviour
 	{
 		if (s_move_allowed)
 		{
-			Ray v_screen_ray = camera.ScreenPointToRay(new Vector3(Input.mousePosition.x, Input.mousePosition.y, (float)0));
+			Ray v_screen_ray = camera.ScreenPointToRay(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 0));
 			RaycastHit v_hit = default(RaycastHit);
 			int v_terrain_layermask = 256;
 			if (Physics.Raycast(v_screen_ray, out v_hit, 20f, v_terrain_layermask))

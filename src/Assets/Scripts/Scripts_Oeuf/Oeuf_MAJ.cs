@@ -10,7 +10,7 @@ public class Oeuf_MAJ : MonoBehaviour
 
 	public virtual void Awake()
 	{
-		transform.localScale = new Vector3((float)0, (float)0, (float)0);
+		transform.localScale = new Vector3(0, 0, 0);
 		StartCoroutine(Activation_Collider());
 	}
 

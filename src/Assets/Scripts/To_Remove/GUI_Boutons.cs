@@ -141,44 +141,44 @@ public class GUI_Boutons : MonoBehaviour
 	{
 		foreach (Transform i in g_gui_sous_menu_play.transform)
 		{
-			if (((Component)(i)).guiTexture != null)
+			if (i.guiTexture != null)
 			{
-				((Component)(i)).guiTexture.enabled = true;
+				i.guiTexture.enabled = true;
 			}
-			else if (((Component)(i)).guiText != null)
+			else if (i.guiText != null)
 			{
-				((Component)(i)).guiText.enabled = true;
+				i.guiText.enabled = true;
 			}
 		}
 		foreach (Transform i in g_gui_sous_menu_leaderboard.transform)
 		{
-			if (((Component)(i)).guiTexture != null)
+			if (i.guiTexture != null)
 			{
-				((Component)(i)).guiTexture.enabled = false;
+				i.guiTexture.enabled = false;
 			}
-			else if (((Component)(i)).guiText != null)
+			else if (i.guiText != null)
 			{
-				((Component)(i)).guiText.enabled = false;
+				i.guiText.enabled = false;
 			}
 		}
 		foreach (Transform i in g_gui_sous_menu_options.transform)
 		{
-			if (((Component)(i)).guiTexture != null)
+			if (i.guiTexture != null)
 			{
-				((Component)(i)).guiTexture.enabled = false;
+				i.guiTexture.enabled = false;
 			}
-			else if (((Component)(i)).guiText != null)
+			else if (i.guiText != null)
 			{
-				((Component)(i)).guiText.enabled = false;
+				i.guiText.enabled = false;
 			}
 		}
 		foreach (Transform i in g_gui_sous_menu_credits.transform)
 		{
-			((Component)(i)).guiTexture.enabled = false;
+			i.guiTexture.enabled = false;
 		}
 		foreach (Transform i in g_gui_main_menu.transform)
 		{
-			((Component)(i)).guiTexture.enabled = false;
+			i.guiTexture.enabled = false;
 		}
 	}
 	
@@ -191,44 +191,44 @@ public class GUI_Boutons : MonoBehaviour
 		// Affichage du tableau
 		foreach (Transform i in g_gui_sous_menu_play.transform)
 		{
-			if (((Component)(i)).guiTexture != null)
+			if (i.guiTexture != null)
 			{
-				((Component)(i)).guiTexture.enabled = false;
+				i.guiTexture.enabled = false;
 			}
-			else if (((Component)(i)).guiText != null)
+			else if (i.guiText != null)
 			{
-				((Component)(i)).guiText.enabled = false;
+				i.guiText.enabled = false;
 			}
 		}
 		foreach (Transform i in g_gui_sous_menu_leaderboard.transform)
 		{
-			if (((Component)(i)).guiTexture != null)
+			if (i.guiTexture != null)
 			{
-				((Component)(i)).guiTexture.enabled = true;
+				i.guiTexture.enabled = true;
 			}
-			else if (((Component)(i)).guiText != null)
+			else if (i.guiText != null)
 			{
-				((Component)(i)).guiText.enabled = true;
+				i.guiText.enabled = true;
 			}
 		}
 		foreach (Transform i in g_gui_sous_menu_options.transform)
 		{
-			if (((Component)(i)).guiTexture != null)
+			if (i.guiTexture != null)
 			{
-				((Component)(i)).guiTexture.enabled = false;
+				i.guiTexture.enabled = false;
 			}
-			else if (((Component)(i)).guiText != null)
+			else if (i.guiText != null)
 			{
-				((Component)(i)).guiText.enabled = false;
+				i.guiText.enabled = false;
 			}
 		}
 		foreach (Transform i in g_gui_sous_menu_credits.transform)
 		{
-			((Component)(i)).guiTexture.enabled = false;
+			i.guiTexture.enabled = false;
 		}
 		foreach (Transform i in g_gui_main_menu.transform)
 		{
-			((Component)(i)).guiTexture.enabled = false;
+			i.guiTexture.enabled = false;
 		}
 		// Recuperation data
 		Gestion_Main_Menu.s_id_mode = 1;
@@ -260,44 +260,44 @@ public class GUI_Boutons : MonoBehaviour
 	{
 		foreach (Transform i in g_gui_sous_menu_play.transform)
 		{
-			if (((Component)(i)).guiTexture != null)
+			if (i.guiTexture != null)
 			{
-				((Component)(i)).guiTexture.enabled = false;
+				i.guiTexture.enabled = false;
 			}
-			else if (((Component)(i)).guiText != null)
+			else if (i.guiText != null)
 			{
-				((Component)(i)).guiText.enabled = false;
+				i.guiText.enabled = false;
 			}
 		}
 		foreach (Transform i in g_gui_sous_menu_leaderboard.transform)
 		{
-			if (((Component)(i)).guiTexture != null)
+			if (i.guiTexture != null)
 			{
-				((Component)(i)).guiTexture.enabled = false;
+				i.guiTexture.enabled = false;
 			}
-			else if (((Component)(i)).guiText != null)
+			else if (i.guiText != null)
 			{
-				((Component)(i)).guiText.enabled = false;
+				i.guiText.enabled = false;
 			}
 		}
 		foreach (Transform i in g_gui_sous_menu_options.transform)
 		{
-			if (((Component)(i)).guiTexture != null)
+			if (i.guiTexture != null)
 			{
-				((Component)(i)).guiTexture.enabled = true;
+				i.guiTexture.enabled = true;
 			}
-			else if (((Component)(i)).guiText != null)
+			else if (i.guiText != null)
 			{
-				((Component)(i)).guiText.enabled = true;
+				i.guiText.enabled = true;
 			}
 		}
 		foreach (Transform i in g_gui_sous_menu_credits.transform)
 		{
-			((Component)(i)).guiTexture.enabled = false;
+			i.guiTexture.enabled = false;
 		}
 		foreach (Transform i in g_gui_main_menu.transform)
 		{
-			((Component)(i)).guiTexture.enabled = false;
+			i.guiTexture.enabled = false;
 		}
 	}
 	
@@ -305,44 +305,44 @@ public class GUI_Boutons : MonoBehaviour
 	{
 		foreach (Transform i in g_gui_sous_menu_play.transform)
 		{
-			if (((Component)(i)).guiTexture != null)
+			if (i.guiTexture != null)
 			{
-				((Component)(i)).guiTexture.enabled = false;
+				i.guiTexture.enabled = false;
 			}
-			else if (((Component)(i)).guiText != null)
+			else if (i.guiText != null)
 			{
-				((Component)(i)).guiText.enabled = false;
+				i.guiText.enabled = false;
 			}
 		}
 		foreach (Transform i in g_gui_sous_menu_leaderboard.transform)
 		{
-			if (((Component)(i)).guiTexture != null)
+			if (i.guiTexture != null)
 			{
-				((Component)(i)).guiTexture.enabled = false;
+				i.guiTexture.enabled = false;
 			}
-			else if (((Component)(i)).guiText != null)
+			else if (i.guiText != null)
 			{
-				((Component)(i)).guiText.enabled = false;
+				i.guiText.enabled = false;
 			}
 		}
 		foreach (Transform i in g_gui_sous_menu_options.transform)
 		{
-			if (((Component)(i)).guiTexture != null)
+			if (i.guiTexture != null)
 			{
-				((Component)(i)).guiTexture.enabled = false;
+				i.guiTexture.enabled = false;
 			}
-			else if (((Component)(i)).guiText != null)
+			else if (i.guiText != null)
 			{
-				((Component)(i)).guiText.enabled = false;
+				i.guiText.enabled = false;
 			}
 		}
 		foreach (Transform i in g_gui_sous_menu_credits.transform)
 		{
-			((Component)(i)).guiTexture.enabled = true;
+			i.guiTexture.enabled = true;
 		}
 		foreach (Transform i in g_gui_main_menu.transform)
 		{
-			((Component)(i)).guiTexture.enabled = false;
+			i.guiTexture.enabled = false;
 		}
 	}
 	
@@ -350,44 +350,44 @@ public class GUI_Boutons : MonoBehaviour
 	{
 		foreach (Transform i in g_gui_sous_menu_play.transform)
 		{
-			if (((Component)(i)).guiTexture != null)
+			if (i.guiTexture != null)
 			{
-				((Component)(i)).guiTexture.enabled = false;
+				i.guiTexture.enabled = false;
 			}
-			else if (((Component)(i)).guiText != null)
+			else if (i.guiText != null)
 			{
-				((Component)(i)).guiText.enabled = false;
+				i.guiText.enabled = false;
 			}
 		}
 		foreach (Transform i in g_gui_sous_menu_leaderboard.transform)
 		{
-			if (((Component)(i)).guiTexture != null)
+			if (i.guiTexture != null)
 			{
-				((Component)(i)).guiTexture.enabled = false;
+				i.guiTexture.enabled = false;
 			}
-			else if (((Component)(i)).guiText != null)
+			else if (i.guiText != null)
 			{
-				((Component)(i)).guiText.enabled = false;
+				i.guiText.enabled = false;
 			}
 		}
 		foreach (Transform i in g_gui_sous_menu_options.transform)
 		{
-			if (((Component)(i)).guiTexture != null)
+			if (i.guiTexture != null)
 			{
-				((Component)(i)).guiTexture.enabled = false;
+				i.guiTexture.enabled = false;
 			}
-			else if (((Component)(i)).guiText != null)
+			else if (i.guiText != null)
 			{
-				((Component)(i)).guiText.enabled = false;
+				i.guiText.enabled = false;
 			}
 		}
 		foreach (Transform i in g_gui_sous_menu_credits.transform)
 		{
-			((Component)(i)).guiTexture.enabled = false;
+			i.guiTexture.enabled = false;
 		}
 		foreach (Transform i in g_gui_main_menu.transform)
 		{
-			((Component)(i)).guiTexture.enabled = true;
+			i.guiTexture.enabled = true;
 		}
 	}
 	
