@@ -9,8 +9,7 @@ public class GUI_Boutons_Mode : MonoBehaviour
 
 	public virtual void OnMouseOver()
 	{
-		string v_nom = gameObject.name;
-		switch (v_nom)
+		switch (gameObject.name)
 		{
 		case "Button_Mode_1":
 			pu_guitext_hint.text = "TIME\nMake your species proliferate to score.\nThe more species you have, the higher your score will be.\nSaturate the playground to avoid\nthe end of time and get new species.";
@@ -37,19 +36,16 @@ public class GUI_Boutons_Mode : MonoBehaviour
 			pu_guitext_hint.text = "RAINBOW\nThe boundaries of the playground approach slowly.\nMake your species proliferate to destroy it,\nget new species and score.\nBut be careful if you try to get a species that you\nalready have, all members of this species will disappear.\nNOT AVAILABLE YET";
 			break;
 		}
-		return;
 	}
 
 	public virtual void OnMouseExit()
 	{
 		pu_guitext_hint.text = string.Empty;
-		return;
 	}
 
 	public virtual void OnMouseDown()
 	{
-		string v_nom = gameObject.name;
-		switch (v_nom)
+		switch (gameObject.name)
 		{
 		case "Button_Mode_1":
 			Main_Manager.s_mm_choix_mode = 0;
@@ -82,12 +78,10 @@ public class GUI_Boutons_Mode : MonoBehaviour
 			((Audio_Clic_Boutons)GameObject.Find("GO_Audio_Clic").GetComponent(typeof(Audio_Clic_Boutons))).Play_Sound(0);
 			break;
 		}
-		return;
 	}
 
 	public virtual void Main()
 	{
-		return;
 	}
 
 }

@@ -44,12 +44,10 @@ public class Gestion_Main_Menu : MonoBehaviour
 		s_tab_texture_credits_image = pu_tab_texture_credits_image;
 		s_id_mode = 1;
 		s_page_credit = 0;
-		return;
 	}
 
 	public virtual void Main()
 	{
-		return;
 	}
 
 }

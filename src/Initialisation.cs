@@ -99,7 +99,6 @@ public class Initialisation : MonoBehaviour
 			GameObject.Find("GUIText_Version").guiText.material = g_text_wbg;
 		}
 		StartCoroutine(Gestion_Music());
-		return;
 	}
 
 	public virtual IEnumerator Gestion_Music()
@@ -118,7 +117,6 @@ public class Initialisation : MonoBehaviour
 
 	public virtual void Main()
 	{
-		return;
 	}
 
 }

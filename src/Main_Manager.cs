@@ -30,13 +30,11 @@ public class Main_Manager : MonoBehaviour
 		s_mm_choix_mode = 0;
 		s_mm_choix_couleur = 0;
 		s_mm_choix_couleur_tmp = 0;
-		return;
 	}
 
 	public virtual void Start()
 	{
 		StartCoroutine_Auto(Game_Launch());
-		return;
 	}
 
 	public virtual IEnumerator Game_Launch()
@@ -68,6 +66,5 @@ public class Main_Manager : MonoBehaviour
 
 	public virtual void Main()
 	{
-		return;
 	}
 }

@@ -17,7 +17,6 @@ public class T_Avatar_MAJ : MonoBehaviour
 		{
 			StartCoroutine(Launch_Pulse());
 		}
-		return;
 	}
 
 	public virtual IEnumerator Launch_Pulse()
@@ -41,7 +40,6 @@ public class T_Avatar_MAJ : MonoBehaviour
 		pu_halo.active = true;
 		while (((T_Main_Script)pu_manager.GetComponent(typeof(T_Main_Script))).Get_Timer_Pulse() > 0)
 		{
-			float v_modif_scale = default(float);
 			float v_scale = 0.5f;
 			if (((T_Main_Script)pu_manager.GetComponent(typeof(T_Main_Script))).Get_Etat_Avatar() == 1)
 			{
@@ -68,7 +66,6 @@ public class T_Avatar_MAJ : MonoBehaviour
 
 	public virtual void Main()
 	{
-		return;
 	}
 
 }

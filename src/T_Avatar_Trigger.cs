@@ -17,12 +17,10 @@ public class T_Avatar_Trigger : MonoBehaviour
 		{
 			((T_Main_Script)pu_manager.GetComponent(typeof(T_Main_Script))).Calcul_Influence_Etre(UnityBuiltins.parseInt(other.name));
 		}
-		return;
 	}
 
 	public virtual void Main()
 	{
-		return;
 	}
 
 }

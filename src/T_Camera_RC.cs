@@ -23,6 +23,5 @@ public class T_Camera_RC : MonoBehaviour
 
 	public virtual void Main()
 	{
-		return;
 	}
 }

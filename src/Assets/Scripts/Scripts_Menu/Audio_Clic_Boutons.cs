@@ -10,12 +10,11 @@ public class Audio_Clic_Boutons : MonoBehaviour
 
 	public virtual void Play_Sound(int p_indice_sound)
 	{
-		int v_indice = p_indice_sound;
-		if (v_indice == 0)
+		if (p_indice_sound == 0)
 		{
 			audio.clip = pu_fx_back;
 		}
-		else if (v_indice == 1)
+		else if (p_indice_sound == 1)
 		{
 			audio.clip = pu_fx_valid;
 		}
