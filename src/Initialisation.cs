@@ -29,64 +29,64 @@ public class Initialisation : MonoBehaviour
 	public virtual void Start()
 	{
 		Debug.Log("Choix couleur : " + Main_Manager.s_mm_choix_couleur);
-		IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(g_gui_sous_menu_play.transform);
-		while (enumerator.MoveNext())
+		IEnumerator enumerator_play = UnityRuntimeServices.GetEnumerator(g_gui_sous_menu_play.transform);
+		while (enumerator_play.MoveNext())
 		{
-			Transform child = (Transform)enumerator.Current;
+			Transform child = (Transform)enumerator_play.Current;
 			if (child.guiTexture != null)
 			{
 				child.guiTexture.enabled = false;
-				UnityRuntimeServices.Update(enumerator, child);
+				UnityRuntimeServices.Update(enumerator_play, child);
 			}
 			else if (child.guiText != null)
 			{
 				child.guiText.enabled = false;
-				UnityRuntimeServices.Update(enumerator, child);
+				UnityRuntimeServices.Update(enumerator_play, child);
 			}
 		}
-		IEnumerator enumerator2 = UnityRuntimeServices.GetEnumerator(g_gui_sous_menu_leaderboard.transform);
-		while (enumerator2.MoveNext())
+		IEnumerator enumerator_leaderboard = UnityRuntimeServices.GetEnumerator(g_gui_sous_menu_leaderboard.transform);
+		while (enumerator_leaderboard.MoveNext())
 		{
-			Transform child2 = (Transform)enumerator2.Current;
-			if (child2.guiTexture != null)
+			Transform child = (Transform)enumerator_leaderboard.Current;
+			if (child.guiTexture != null)
 			{
-				child2.guiTexture.enabled = false;
-				UnityRuntimeServices.Update(enumerator2, child2);
+				child.guiTexture.enabled = false;
+				UnityRuntimeServices.Update(enumerator_leaderboard, child);
 			}
-			else if (child2.guiText != null)
+			else if (child.guiText != null)
 			{
-				child2.guiText.enabled = false;
-				UnityRuntimeServices.Update(enumerator2, child2);
-			}
-		}
-		IEnumerator enumerator3 = UnityRuntimeServices.GetEnumerator(g_gui_sous_menu_options.transform);
-		while (enumerator3.MoveNext())
-		{
-			Transform child3 = (Transform)enumerator3.Current;
-			if (child3.guiTexture != null)
-			{
-				child3.guiTexture.enabled = false;
-				UnityRuntimeServices.Update(enumerator3, child3);
-			}
-			else if (child3.guiText != null)
-			{
-				child3.guiText.enabled = false;
-				UnityRuntimeServices.Update(enumerator3, child3);
+				child.guiText.enabled = false;
+				UnityRuntimeServices.Update(enumerator_leaderboard, child);
 			}
 		}
-		IEnumerator enumerator4 = UnityRuntimeServices.GetEnumerator(g_gui_sous_menu_credits.transform);
-		while (enumerator4.MoveNext())
+		IEnumerator enumerator_options = UnityRuntimeServices.GetEnumerator(g_gui_sous_menu_options.transform);
+		while (enumerator_options.MoveNext())
 		{
-			Transform child4 = (Transform)enumerator4.Current;
-			child4.guiTexture.enabled = false;
-			UnityRuntimeServices.Update(enumerator4, child4);
+			Transform child = (Transform)enumerator_options.Current;
+			if (child.guiTexture != null)
+			{
+				child.guiTexture.enabled = false;
+				UnityRuntimeServices.Update(enumerator_options, child);
+			}
+			else if (child.guiText != null)
+			{
+				child.guiText.enabled = false;
+				UnityRuntimeServices.Update(enumerator_options, child);
+			}
 		}
-		IEnumerator enumerator5 = UnityRuntimeServices.GetEnumerator(g_gui_main_menu.transform);
-		while (enumerator5.MoveNext())
+		IEnumerator enumerator_credits = UnityRuntimeServices.GetEnumerator(g_gui_sous_menu_credits.transform);
+		while (enumerator_credits.MoveNext())
 		{
-			Transform child5 = (Transform)enumerator5.Current;
-			child5.guiTexture.enabled = true;
-			UnityRuntimeServices.Update(enumerator5, child5);
+			Transform child = (Transform)enumerator_credits.Current;
+			child.guiTexture.enabled = false;
+			UnityRuntimeServices.Update(enumerator_credits, child);
+		}
+		IEnumerator enumerator_main_menu = UnityRuntimeServices.GetEnumerator(g_gui_main_menu.transform);
+		while (enumerator_main_menu.MoveNext())
+		{
+			Transform child = (Transform)enumerator_main_menu.Current;
+			child.guiTexture.enabled = true;
+			UnityRuntimeServices.Update(enumerator_main_menu, child);
 		}
 		if (Main_Manager.s_mm_choix_couleur == 0)
 		{

@@ -548,15 +548,15 @@ public class Main_Script : MonoBehaviour
 			current_timer=UnityBuiltins.parseInt(s_partie.Get_Timer_Partie());
 			
 			// minutes > none
-			string tmp1=string.Empty+(current_timer/60);
+			string v_minute=string.Empty+(current_timer/60);
 			// secondes > affichage avec ou sans "0" exemple : 09.
-			string tmp2=null;
+			string v_seconde=null;
 			if (current_timer%60 < 10)
-				tmp2="0"+(current_timer%60);
+				v_seconde="0"+(current_timer%60);
 			else
-				tmp2=string.Empty+(current_timer%60);
+				v_seconde=string.Empty+(current_timer%60);
 			
-			pu_guitext_temps_restant.text=string.Empty+tmp1+" : "+tmp2;
+			pu_guitext_temps_restant.text=string.Empty+v_minute+" : "+v_seconde;
 		}
 	}
 

@@ -139,46 +139,46 @@ public class GUI_Boutons : MonoBehaviour
 	
 	public virtual void Affichage_Play()
 	{
-		foreach (Transform i in g_gui_sous_menu_play.transform)
+		foreach (Transform child in g_gui_sous_menu_play.transform)
 		{
-			if (i.guiTexture != null)
+			if (child.guiTexture != null)
 			{
-				i.guiTexture.enabled = true;
+				child.guiTexture.enabled = true;
 			}
-			else if (i.guiText != null)
+			else if (child.guiText != null)
 			{
-				i.guiText.enabled = true;
+				child.guiText.enabled = true;
 			}
 		}
-		foreach (Transform i in g_gui_sous_menu_leaderboard.transform)
+		foreach (Transform child in g_gui_sous_menu_leaderboard.transform)
 		{
-			if (i.guiTexture != null)
+			if (child.guiTexture != null)
 			{
-				i.guiTexture.enabled = false;
+				child.guiTexture.enabled = false;
 			}
-			else if (i.guiText != null)
+			else if (child.guiText != null)
 			{
-				i.guiText.enabled = false;
-			}
-		}
-		foreach (Transform i in g_gui_sous_menu_options.transform)
-		{
-			if (i.guiTexture != null)
-			{
-				i.guiTexture.enabled = false;
-			}
-			else if (i.guiText != null)
-			{
-				i.guiText.enabled = false;
+				child.guiText.enabled = false;
 			}
 		}
-		foreach (Transform i in g_gui_sous_menu_credits.transform)
+		foreach (Transform child in g_gui_sous_menu_options.transform)
 		{
-			i.guiTexture.enabled = false;
+			if (child.guiTexture != null)
+			{
+				child.guiTexture.enabled = false;
+			}
+			else if (child.guiText != null)
+			{
+				child.guiText.enabled = false;
+			}
 		}
-		foreach (Transform i in g_gui_main_menu.transform)
+		foreach (Transform child in g_gui_sous_menu_credits.transform)
 		{
-			i.guiTexture.enabled = false;
+			child.guiTexture.enabled = false;
+		}
+		foreach (Transform child in g_gui_main_menu.transform)
+		{
+			child.guiTexture.enabled = false;
 		}
 	}
 	
@@ -189,46 +189,46 @@ public class GUI_Boutons : MonoBehaviour
 	public virtual void Affichage_Leaderboard()
 	{
 		// Affichage du tableau
-		foreach (Transform i in g_gui_sous_menu_play.transform)
+		foreach (Transform child in g_gui_sous_menu_play.transform)
 		{
-			if (i.guiTexture != null)
+			if (child.guiTexture != null)
 			{
-				i.guiTexture.enabled = false;
+				child.guiTexture.enabled = false;
 			}
-			else if (i.guiText != null)
+			else if (child.guiText != null)
 			{
-				i.guiText.enabled = false;
+				child.guiText.enabled = false;
 			}
 		}
-		foreach (Transform i in g_gui_sous_menu_leaderboard.transform)
+		foreach (Transform child in g_gui_sous_menu_leaderboard.transform)
 		{
-			if (i.guiTexture != null)
+			if (child.guiTexture != null)
 			{
-				i.guiTexture.enabled = true;
+				child.guiTexture.enabled = true;
 			}
-			else if (i.guiText != null)
+			else if (child.guiText != null)
 			{
-				i.guiText.enabled = true;
-			}
-		}
-		foreach (Transform i in g_gui_sous_menu_options.transform)
-		{
-			if (i.guiTexture != null)
-			{
-				i.guiTexture.enabled = false;
-			}
-			else if (i.guiText != null)
-			{
-				i.guiText.enabled = false;
+				child.guiText.enabled = true;
 			}
 		}
-		foreach (Transform i in g_gui_sous_menu_credits.transform)
+		foreach (Transform child in g_gui_sous_menu_options.transform)
 		{
-			i.guiTexture.enabled = false;
+			if (child.guiTexture != null)
+			{
+				child.guiTexture.enabled = false;
+			}
+			else if (child.guiText != null)
+			{
+				child.guiText.enabled = false;
+			}
 		}
-		foreach (Transform i in g_gui_main_menu.transform)
+		foreach (Transform child in g_gui_sous_menu_credits.transform)
 		{
-			i.guiTexture.enabled = false;
+			child.guiTexture.enabled = false;
+		}
+		foreach (Transform child in g_gui_main_menu.transform)
+		{
+			child.guiTexture.enabled = false;
 		}
 		// Recuperation data
 		Gestion_Main_Menu.s_id_mode = 1;
@@ -258,136 +258,136 @@ public class GUI_Boutons : MonoBehaviour
 	
 	public virtual void Affichage_Options()
 	{
-		foreach (Transform i in g_gui_sous_menu_play.transform)
+		foreach (Transform child in g_gui_sous_menu_play.transform)
 		{
-			if (i.guiTexture != null)
+			if (child.guiTexture != null)
 			{
-				i.guiTexture.enabled = false;
+				child.guiTexture.enabled = false;
 			}
-			else if (i.guiText != null)
+			else if (child.guiText != null)
 			{
-				i.guiText.enabled = false;
+				child.guiText.enabled = false;
 			}
 		}
-		foreach (Transform i in g_gui_sous_menu_leaderboard.transform)
+		foreach (Transform child in g_gui_sous_menu_leaderboard.transform)
 		{
-			if (i.guiTexture != null)
+			if (child.guiTexture != null)
 			{
-				i.guiTexture.enabled = false;
+				child.guiTexture.enabled = false;
 			}
-			else if (i.guiText != null)
+			else if (child.guiText != null)
 			{
-				i.guiText.enabled = false;
-			}
-		}
-		foreach (Transform i in g_gui_sous_menu_options.transform)
-		{
-			if (i.guiTexture != null)
-			{
-				i.guiTexture.enabled = true;
-			}
-			else if (i.guiText != null)
-			{
-				i.guiText.enabled = true;
+				child.guiText.enabled = false;
 			}
 		}
-		foreach (Transform i in g_gui_sous_menu_credits.transform)
+		foreach (Transform child in g_gui_sous_menu_options.transform)
 		{
-			i.guiTexture.enabled = false;
+			if (child.guiTexture != null)
+			{
+				child.guiTexture.enabled = true;
+			}
+			else if (child.guiText != null)
+			{
+				child.guiText.enabled = true;
+			}
 		}
-		foreach (Transform i in g_gui_main_menu.transform)
+		foreach (Transform child in g_gui_sous_menu_credits.transform)
 		{
-			i.guiTexture.enabled = false;
+			child.guiTexture.enabled = false;
+		}
+		foreach (Transform child in g_gui_main_menu.transform)
+		{
+			child.guiTexture.enabled = false;
 		}
 	}
 	
 	public virtual void Affichage_Credits()
 	{
-		foreach (Transform i in g_gui_sous_menu_play.transform)
+		foreach (Transform child in g_gui_sous_menu_play.transform)
 		{
-			if (i.guiTexture != null)
+			if (child.guiTexture != null)
 			{
-				i.guiTexture.enabled = false;
+				child.guiTexture.enabled = false;
 			}
-			else if (i.guiText != null)
+			else if (child.guiText != null)
 			{
-				i.guiText.enabled = false;
+				child.guiText.enabled = false;
 			}
 		}
-		foreach (Transform i in g_gui_sous_menu_leaderboard.transform)
+		foreach (Transform child in g_gui_sous_menu_leaderboard.transform)
 		{
-			if (i.guiTexture != null)
+			if (child.guiTexture != null)
 			{
-				i.guiTexture.enabled = false;
+				child.guiTexture.enabled = false;
 			}
-			else if (i.guiText != null)
+			else if (child.guiText != null)
 			{
-				i.guiText.enabled = false;
-			}
-		}
-		foreach (Transform i in g_gui_sous_menu_options.transform)
-		{
-			if (i.guiTexture != null)
-			{
-				i.guiTexture.enabled = false;
-			}
-			else if (i.guiText != null)
-			{
-				i.guiText.enabled = false;
+				child.guiText.enabled = false;
 			}
 		}
-		foreach (Transform i in g_gui_sous_menu_credits.transform)
+		foreach (Transform child in g_gui_sous_menu_options.transform)
 		{
-			i.guiTexture.enabled = true;
+			if (child.guiTexture != null)
+			{
+				child.guiTexture.enabled = false;
+			}
+			else if (child.guiText != null)
+			{
+				child.guiText.enabled = false;
+			}
 		}
-		foreach (Transform i in g_gui_main_menu.transform)
+		foreach (Transform child in g_gui_sous_menu_credits.transform)
 		{
-			i.guiTexture.enabled = false;
+			child.guiTexture.enabled = true;
+		}
+		foreach (Transform child in g_gui_main_menu.transform)
+		{
+			child.guiTexture.enabled = false;
 		}
 	}
 	
 	public virtual void Retour_Menu()
 	{
-		foreach (Transform i in g_gui_sous_menu_play.transform)
+		foreach (Transform child in g_gui_sous_menu_play.transform)
 		{
-			if (i.guiTexture != null)
+			if (child.guiTexture != null)
 			{
-				i.guiTexture.enabled = false;
+				child.guiTexture.enabled = false;
 			}
-			else if (i.guiText != null)
+			else if (child.guiText != null)
 			{
-				i.guiText.enabled = false;
+				child.guiText.enabled = false;
 			}
 		}
-		foreach (Transform i in g_gui_sous_menu_leaderboard.transform)
+		foreach (Transform child in g_gui_sous_menu_leaderboard.transform)
 		{
-			if (i.guiTexture != null)
+			if (child.guiTexture != null)
 			{
-				i.guiTexture.enabled = false;
+				child.guiTexture.enabled = false;
 			}
-			else if (i.guiText != null)
+			else if (child.guiText != null)
 			{
-				i.guiText.enabled = false;
-			}
-		}
-		foreach (Transform i in g_gui_sous_menu_options.transform)
-		{
-			if (i.guiTexture != null)
-			{
-				i.guiTexture.enabled = false;
-			}
-			else if (i.guiText != null)
-			{
-				i.guiText.enabled = false;
+				child.guiText.enabled = false;
 			}
 		}
-		foreach (Transform i in g_gui_sous_menu_credits.transform)
+		foreach (Transform child in g_gui_sous_menu_options.transform)
 		{
-			i.guiTexture.enabled = false;
+			if (child.guiTexture != null)
+			{
+				child.guiTexture.enabled = false;
+			}
+			else if (child.guiText != null)
+			{
+				child.guiText.enabled = false;
+			}
 		}
-		foreach (Transform i in g_gui_main_menu.transform)
+		foreach (Transform child in g_gui_sous_menu_credits.transform)
 		{
-			i.guiTexture.enabled = true;
+			child.guiTexture.enabled = false;
+		}
+		foreach (Transform child in g_gui_main_menu.transform)
+		{
+			child.guiTexture.enabled = true;
 		}
 	}
 	

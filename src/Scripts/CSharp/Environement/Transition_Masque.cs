@@ -4,22 +4,22 @@ using System.Collections;
 [System.Serializable]
 public class Transition_Masque : MonoBehaviour
 {
-	private int pu_etat_transition;
+	private int pr_etat_transition;
 	
 	public int Get_Etat_Transition()
 	{
-		return pu_etat_transition;
+		return pr_etat_transition;
 	}
 	
 	public void Set_Etat_Transition(int p_param)
 	{
-		pu_etat_transition = p_param;
+		pr_etat_transition = p_param;
 	}
 
 	// Use this for initialization
 	public void Start()
 	{
-		pu_etat_transition = 0; //etat par defaut, 0-normal 1-transition 2-consolid
+		pr_etat_transition = 0; //etat par defaut, 0-normal 1-transition 2-consolid
 		StartCoroutine(Gestion_Strate());
 	}
 	
@@ -30,7 +30,7 @@ public class Transition_Masque : MonoBehaviour
 		while(Main_Script.s_partie.Get_Etat_Partie() == true)
 		{	
 			//Tant que la transition est en cours
-			while(pu_etat_transition == 1)
+			while(pr_etat_transition == 1)
 			{
 				//Animation en cours
 				yield return StartCoroutine(Animation_Transition_Strate());
@@ -95,6 +95,6 @@ public class Transition_Masque : MonoBehaviour
 			v_is_anim_en_cours = false;
 		}
 		
-		pu_etat_transition = 2; //etat consolidation
+		pr_etat_transition = 2; //etat consolidation
 	}
 }
