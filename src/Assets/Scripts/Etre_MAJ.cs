@@ -17,7 +17,7 @@ public class Etre_MAJ : MonoBehaviour {
 		pr_destination = new Vector3(0,0,0);
 		pr_force = new Vector3(0,0,0);
 		
-		StartCoroutine(((Gestion_Etre())));
+		StartCoroutine(Gestion_Etre());
 	}
 	
 	public virtual IEnumerator Gestion_Etre () {
@@ -42,7 +42,7 @@ public class Etre_MAJ : MonoBehaviour {
 					
 				} else if(pr_etre.Get_PV_Actuels() == 1) {
 				
-					StartCoroutine(((Animation_Blink())));
+					StartCoroutine(Animation_Blink());
 					
 					pr_etre.Set_Timer_Perte_Vie(pr_etre.Get_Duree_Perte_Vie());
 					

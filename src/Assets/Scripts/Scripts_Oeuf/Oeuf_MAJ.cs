@@ -21,7 +21,7 @@ public class Oeuf_MAJ : MonoBehaviour
 		{
 			v_timer += Time.deltaTime / 2;
 			transform.localScale = new Vector3(v_timer, v_timer, v_timer);
-yield return null;
+			yield return null;
 		}
 		transform.localScale = new Vector3(0.5f, 0.5f, 0.5f);
 		pr_oeuf.Set_Etat(2);
@@ -42,12 +42,12 @@ yield return null;
 			while (pr_oeuf.Get_Etat() == 2 && pr_oeuf.Get_Timer_Gestation() > 8f)
 			{
 				pr_oeuf.Set_Timer_Gestation(pr_oeuf.Get_Timer_Gestation() - Time.deltaTime);
-				if (!(pr_oeuf.Get_Timer_Gestation() >= 15 - v_stade_anim))
+				if (pr_oeuf.Get_Timer_Gestation() < 15 - v_stade_anim)
 				{
 					pr_oeuf.Get_GO().renderer.material.SetTexture("_MainTex", Main_Script.s_partie.Get_Tab_Texture_Oeuf()[v_stade_anim + pr_oeuf.Get_Race() * 8]);
 					v_stade_anim++;
 				}
-yield return null;
+				yield return null;
 			}
 			if (pr_oeuf.Get_Etat() == 2)
 			{
@@ -59,7 +59,7 @@ yield return null;
 				while (pr_oeuf.Get_Etat() == 3 && pr_oeuf.Get_Timer_Gestation() > 3f)
 				{
 					pr_oeuf.Set_Timer_Gestation(pr_oeuf.Get_Timer_Gestation() - Time.deltaTime);
-					if (!(pr_oeuf.Get_Timer_Gestation() >= v_stade_anim * 0.5f + 3f))
+					if (pr_oeuf.Get_Timer_Gestation() < v_stade_anim * 0.5f + 3f)
 					{
 						if (v_stade_anim % 2 == 0)
 						{
@@ -71,20 +71,20 @@ yield return null;
 						}
 						v_stade_anim--;
 					}
-yield return null;
+					yield return null;
 				}
 				v_stade_anim = 2;
 				while (pr_oeuf.Get_Etat() == 3 && pr_oeuf.Get_Timer_Gestation() > 0)
 				{
 					pr_oeuf.Set_Timer_Gestation(pr_oeuf.Get_Timer_Gestation() - Time.deltaTime);
-					if (!(pr_oeuf.Get_Timer_Gestation() >= v_stade_anim))
+					if (pr_oeuf.Get_Timer_Gestation() < v_stade_anim)
 					{
 						pr_oeuf.Get_GO().renderer.material.SetTexture("_MainTex", Main_Script.s_partie.Get_Tab_Texture_Oeuf_Eclosion()[2 - v_stade_anim + pr_oeuf.Get_Race() * 3]);
 						v_stade_anim--;
 					}
-yield return null;
+					yield return null;
 				}
-				if (pr_oeuf.Get_Etat() == 3 && !(pr_oeuf.Get_Timer_Gestation() >= 0))
+				if (pr_oeuf.Get_Etat() == 3 && pr_oeuf.Get_Timer_Gestation() < 0)
 				{
 					Main_Script.s_partie.Eclosion(pr_oeuf);
 					pr_oeuf.Set_Etat(0);
@@ -97,12 +97,12 @@ yield return null;
 				{
 					v_timer -= Time.deltaTime / 2;
 					transform.localScale = new Vector3(v_timer, v_timer, v_timer);
-yield return null;
+					yield return null;
 				}
 				pr_oeuf.Set_Etat(0);
 			}
 			pr_oeuf.Get_GO().rigidbody.velocity = pr_oeuf.Get_GO().rigidbody.velocity - pr_oeuf.Get_GO().rigidbody.velocity / pr_oeuf.Get_Deceleration();
-yield return null;
+			yield return null;
 		}
 		Destroy(pr_oeuf.Get_GO());
 	}
