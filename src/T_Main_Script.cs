@@ -887,15 +887,15 @@ public class T_Main_Script:MonoBehaviour
 				
 				int v_chrono = (int)pr_timer_partie;
 				
-				string v_minute = (string.Empty + v_chrono/60);
+				string v_minute = string.Empty + v_chrono/60;
 				string v_seconde;
 				if((v_chrono%60) < 10) {
-					v_seconde = ("0" + v_chrono%60);
+					v_seconde = "0" + v_chrono%60;
 				} else {
-					v_seconde = (string.Empty + v_chrono%60);
+					v_seconde = string.Empty + v_chrono%60;
 				}
 				
-				pu_guitext_temps_restant.text = (string.Empty + v_minute + " : " + v_seconde);
+				pu_guitext_temps_restant.text = string.Empty + v_minute + " : " + v_seconde;
 			}
 				
 			yield return null;
